@@ -11,9 +11,10 @@ public class MainButtons : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Calling this has no effect, because all three methods have empty bodies.
+	/// The Play button: loads the level selection, build index 2.
 	/// </summary>
 	public void Btn_Play()
 	{
+		Application.LoadLevel(2);
 	}
 }

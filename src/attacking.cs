@@ -35,8 +35,8 @@ public class attacking : MonoBehaviour {
 	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
-	/// Only ever set to 0 here; herohit raises herohealth.lifecount, not this field, so the checks
-	/// against 4 and 5 read this value as it stands.
+	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy
+	/// shares, and reads that count against 4 and 5.
 	/// </summary>
 	static int lifeCount;//life count of hero it has 5 life and in 5th hit dies
 	static bool b_death;//for hero death animation
@@ -156,7 +156,7 @@ public class attacking : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);//timedelayetweenenemyanimation&herohit
 		anim = hero.gameObject.GetComponent<Animation>();//heroanimation
 		herohealth.lifecount++;//hurthealth
-		if(lifeCount <= 4)
+		if(herohealth.lifecount <= 4)
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("hit");//heroanimation
 			transform.GetComponent<AudioSource>().clip = hitsound;//hitsound
@@ -168,7 +168,7 @@ public class attacking : MonoBehaviour {
 			hero.transform.GetComponent<Animation>().CrossFade("idle");//heroidleposition
 		}
 		// Equal to 5 only, so the failure dialog opens once and not for counts above 5.
-		if(lifeCount == 5)//death of hero
+		if(herohealth.lifecount == 5)//death of hero
 		{
 			StartCoroutine("lvlfailed");//lvlfailedcollosceneuttilizade
 		}

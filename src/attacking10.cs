@@ -34,8 +34,8 @@ public class attacking10 : MonoBehaviour {
 	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
-	/// Never changed after Start; herohit increments herohealth.lifecount instead, so the tests
-	/// below use this value as it stands.
+	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy
+	/// shares, and reads that count against 4 and 5.
 	/// </summary>
 	static int lifeCount;//life count of hero it has 5 life and in 5th hit dies
 	static bool b_death;//for hero death animation
@@ -148,7 +148,7 @@ public class attacking10 : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);//timedelayetweenenemyanimation&herohit
 		anim = hero.gameObject.GetComponent<Animation>();//heroanimation
 		herohealth.lifecount++;//hurthealth
-		if(lifeCount <= 4)
+		if(herohealth.lifecount <= 4)
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("hit");//heroanimation
 			// Slows the hero's "hit" clip to a fifth of normal speed.
@@ -163,7 +163,7 @@ public class attacking10 : MonoBehaviour {
 			hero.transform.GetComponent<Animation>().CrossFade("idle2");//heroidleposition
 		}
 		// Exact match on 5, so the death animation and failure dialog fire a single time.
-		if(lifeCount == 5)//death of hero
+		if(herohealth.lifecount == 5)//death of hero
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("dieforward");
 			StartCoroutine("lvlfailed");//lvlfailedcollosceneuttilizade

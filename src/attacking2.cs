@@ -33,8 +33,8 @@ public class attacking2 : MonoBehaviour {
 	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
-	/// Stays at 0; herohit increments herohealth.lifecount, so the tests against 4 and 5 read this
-	/// unchanged field.
+	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy
+	/// shares, and reads that count against 4 and 5.
 	/// </summary>
 	static int lifeCount;//life count of hero it has 5 life and in 5th hit dies
 	static bool b_death;//for hero death animation
@@ -147,7 +147,7 @@ public class attacking2 : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);//timedelayetweenenemyanimation&herohit
 		anim = hero.gameObject.GetComponent<Animation>();//heroanimation
 		herohealth.lifecount++;//hurthealth
-		if(lifeCount <= 4)
+		if(herohealth.lifecount <= 4)
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("hit");//heroanimation
 			// Hit clip played at 0.2 speed, five times slower than normal.
@@ -162,7 +162,7 @@ public class attacking2 : MonoBehaviour {
 			hero.transform.GetComponent<Animation>().CrossFade("idle2");//heroidleposition
 		}
 		// Only exactly 5 triggers death, so the dialog is not opened twice.
-		if(lifeCount == 5)//death of hero
+		if(herohealth.lifecount == 5)//death of hero
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("dieforward");
 			StartCoroutine("lvlfailed");//lvlfailedcollosceneuttilizade

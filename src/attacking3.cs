@@ -32,8 +32,8 @@ public class attacking3 : MonoBehaviour {
 	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
-	/// Not changed after Start; herohit increments herohealth.lifecount, so the checks below read
-	/// this fixed value.
+	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy
+	/// shares, and reads that count against 4 and 5.
 	/// </summary>
 	static int lifeCount;//life count of hero it has 5 life and in 5th hit dies
 	static bool b_death;//for hero death animation
@@ -145,7 +145,7 @@ public class attacking3 : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);//timedelayetweenenemyanimation&herohit
 		anim = hero.gameObject.GetComponent<Animation>();//heroanimation
 		herohealth.lifecount++;//hurthealth
-		if(lifeCount <= 4)
+		if(herohealth.lifecount <= 4)
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("hit");//heroanimation
 			// Hero's hit clip slowed to 0.2 speed.
@@ -160,7 +160,7 @@ public class attacking3 : MonoBehaviour {
 			hero.transform.GetComponent<Animation>().CrossFade("idle2");//heroidleposition
 		}
 		// Equal to 5 only, so death and the failure dialog run once.
-		if(lifeCount == 5)//death of hero
+		if(herohealth.lifecount == 5)//death of hero
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("dieforward");
 			StartCoroutine("lvlfailed");//lvlfailedcollosceneuttilizade

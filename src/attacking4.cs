@@ -33,8 +33,8 @@ public class attacking4 : MonoBehaviour {
 	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
-	/// Stays 0 after Start; herohit increments herohealth.lifecount, so the tests against 4 and 5
-	/// use this fixed value.
+	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy
+	/// shares, and reads that count against 4 and 5.
 	/// </summary>
 	static int lifeCount;//life count of hero it has 5 life and in 5th hit dies
 	static bool b_death;//for hero death animation
@@ -143,7 +143,7 @@ public class attacking4 : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);//timedelayetweenenemyanimation&herohit
 		anim = hero.gameObject.GetComponent<Animation>();//heroanimation
 		herohealth.lifecount++;//hurthealth
-		if(lifeCount <= 4)
+		if(herohealth.lifecount <= 4)
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("hit");//heroanimation
 			// Hit clip played at a fifth of normal speed.
@@ -158,7 +158,7 @@ public class attacking4 : MonoBehaviour {
 			hero.transform.GetComponent<Animation>().CrossFade("idle2");//heroidleposition
 		}
 		// Exactly 5 is required, so the dialog opens once.
-		if(lifeCount == 5)//death of hero
+		if(herohealth.lifecount == 5)//death of hero
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("dieforward");
 			StartCoroutine("lvlfailed");//lvlfailedcollosceneuttilizade

@@ -138,7 +138,7 @@ public class attacking5 : MonoBehaviour
 		anim = hero.gameObject.GetComponent<Animation>();
 		// The hero's shared damage count rises on every strike.
 		herohealth.lifecount++;
-		if (lifeCount <= 4)
+		if (herohealth.lifecount <= 4)
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("hit");
 			// The hit reaction plays at one fifth of its normal speed.
@@ -156,7 +156,7 @@ public class attacking5 : MonoBehaviour
 			hero.transform.GetComponent<Animation>().CrossFade("idle2");
 		}
 		
-		if (lifeCount == 5)
+		if (herohealth.lifecount == 5)
 		{
 			hero.transform.GetComponent<Animation>().CrossFade("dieforward");
 			StartCoroutine("lvlfailed");
