@@ -29,7 +29,7 @@ public static class Scenes
 		return go;
 	}
 
-	static GameObject MainCamera(Vector3 position)
+	public static GameObject MainCamera(Vector3 position)
 	{
 		GameObject cam = Make("Main Camera", position);
 		cam.tag = "MainCamera";

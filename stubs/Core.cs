@@ -50,8 +50,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("GameObject") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -198,7 +196,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 forward => rotation * Vector3.forward;
-		public int childCount => children.Count;
 
 		public Transform GetChild(int index) => children[index];
 		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;

@@ -10,8 +10,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 
 	public static class Physics
@@ -52,7 +50,7 @@ namespace UnityEngine
 				if (enter > 0 && enter <= exit && enter <= best)
 				{
 					best = enter;
-					hitInfo = new RaycastHit { collider = box, point = origin + dir * enter, distance = enter };
+					hitInfo = new RaycastHit { collider = box };
 				}
 			}
 			return hitInfo.collider != null;

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 /// <summary>
 /// The enemies: their paths, the chase, the strikes that kill the hero, and the detector that makes

@@ -1,6 +1,7 @@
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -20,16 +21,6 @@ public abstract class EngineTest
 				field.SetValue(null, field.FieldType.IsValueType ? System.Activator.CreateInstance(field.FieldType) : null);
 			}
 		}
-	}
-
-	protected static GameObject Make(string name, Vector3 position, Transform parent = null, bool active = true) => Scenes.Make(name, position, parent, active);
-
-	protected static GameObject MainCamera(Vector3 position)
-	{
-		GameObject cam = Make("Main Camera", position);
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		return cam;
 	}
 
 	/// <summary>

@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 /// <summary>
 /// The fight levels: the hero's attacks, the kill count that wins a level, and his stance, in the

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 /// <summary>
 /// The parking / pizza-delivery run: its intro and time bar, the vehicle's bays, crashes and

@@ -2,6 +2,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 /// <summary>
 /// The menus and screen-space helpers: main menu, level selection, rating prompt, button hit test
