@@ -143,7 +143,7 @@ public static class Scenes
 		walker.speed = 1.5f;
 		foreach (string part in new[] { "head", "body", "legs" })
 		{
-			Make(part, position, enemy.transform).AddComponent<Renderer>();
+			Make(part, position, enemy.transform).AddComponent<Renderer>().material = new Material { name = "skin" };
 		}
 		GameObject raycube = Make("raycube", position, enemy.transform);
 		object attack = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(enemy, null);

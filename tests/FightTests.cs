@@ -38,9 +38,9 @@ public class FightTests : EngineTest
 		foreach (GameObject enemy in new[] { hero.Enemy1, hero.Enemy2, hero.Enemy3 })
 		{
 			Assert.Same(hero.theNewMaterial, enemy.transform.GetChild(0).GetComponent<Renderer>().material);
-			Assert.Null(enemy.transform.GetChild(1).GetComponent<Renderer>().material);
+			Assert.NotSame(hero.theNewMaterial, enemy.transform.GetChild(1).GetComponent<Renderer>().material);
 		}
-		Assert.Null(hero.Enemy4.transform.GetChild(0).GetComponent<Renderer>().material);
+		Assert.NotSame(hero.theNewMaterial, hero.Enemy4.transform.GetChild(0).GetComponent<Renderer>().material);
 		Host.Run(1f);
 		Assert.True(hero.punchbtn2.activeSelf);
 		Assert.True(hero.kickbtn.activeSelf);
