@@ -29,10 +29,9 @@ public class attacking : MonoBehaviour {
 
 	public GameObject raycube;
 	/// <summary>
-	/// Static and shared by all enemies with this script, so one enemy entering attack range sets
-	/// it for the others too.
+	/// One per enemy, so another enemy outside strike range cannot clear it while this one strikes.
 	/// </summary>
-	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
+	bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
 	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy

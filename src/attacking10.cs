@@ -28,10 +28,9 @@ public class attacking10 : MonoBehaviour {
 
 	public GameObject raycube;
 	/// <summary>
-	/// Shared by all instances of this class; set by whichever enemy first gets within strike
-	/// range.
+	/// One per enemy, so another enemy outside strike range cannot clear it while this one strikes.
 	/// </summary>
-	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
+	bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
 	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy

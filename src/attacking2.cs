@@ -28,9 +28,9 @@ public class attacking2 : MonoBehaviour {
 
 	public GameObject raycube;
 	/// <summary>
-	/// Shared across all instances of this class; one enemy in range sets it for all.
+	/// One per enemy, so another enemy outside strike range cannot clear it while this one strikes.
 	/// </summary>
-	static bool b_attackChecker;//to avoid animation inturrupt when it is in attack
+	bool b_attackChecker;//to avoid animation inturrupt when it is in attack
 
 	/// <summary>
 	/// Only set to 0 here; herohit counts the strikes in herohealth.lifecount, which every enemy

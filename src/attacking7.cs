@@ -27,7 +27,7 @@ public class attacking7 : MonoBehaviour
 	private Vector3 backoffSets;
 	private Ray ray;
 	public GameObject raycube;
-	private static bool b_attackChecker;
+	private bool b_attackChecker;
 	
 	private static float distance = 0;
 	private static int lifeCount;

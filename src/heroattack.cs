@@ -1029,6 +1029,8 @@ if(eneCounter1 == 1)
 		   yield return new WaitForSeconds(1.5f);
 		   }
 		   
+		   // A level completed meanwhile keeps its controls hidden.
+		   if(b_lvlComplete) yield break;
 		   
 		    // The button restored comes from the counter after the increment. A punch in slot 2
 		    // hides punchbtn3 and later shows punchbtn4.
@@ -1317,6 +1319,7 @@ if(eneCounter1 == 1)
 		   yield return new WaitForSeconds(1.5f);
 		   }
 		   
+		   if(b_lvlComplete) yield break;
 		   
 		     if(punchcounter == 0)
 	{
@@ -1462,6 +1465,9 @@ if(eneCounter1 == 1)
 		Joystick.SetActive(false);
         punchBtn.SetActive(false);
 		kickbtn.SetActive(false);
+		// The combo may sit in a later slot, so its buttons are hidden too.
+		foreach(GameObject button in new GameObject[] {punchbtn2, punchbtn3, punchbtn4, punchbtn5, punchbtn6, kickbtn2, kickbtn3, kickbtn4, kickbtn5})
+		button.SetActive(false);
 		// WaitForSeconds uses scaled time, so the pause must come after this wait. With timeScale
 		// already 0, the wait would never finish.
 		yield return new WaitForSeconds(7);

@@ -12,7 +12,7 @@ public class Mybutton : MonoBehaviour
 	private void Start()
 	{
 		// HitChecker needs Start to have run on some instance first; until then mybutton is null.
-		mybutton = new Mybutton();
+		mybutton = this;
 	}
 
 	public static bool HitChecker(GameObject button)

@@ -52,6 +52,32 @@ public class EnemyTests : EngineTest
 		Assert.True(dialogs.failedDialog.activeSelf);
 	}
 
+	[Theory]
+	[InlineData(typeof(attacking))]
+	[InlineData(typeof(attacking2))]
+	[InlineData(typeof(attacking3))]
+	[InlineData(typeof(attacking4))]
+	[InlineData(typeof(attacking5))]
+	[InlineData(typeof(attacking6))]
+	[InlineData(typeof(attacking7))]
+	[InlineData(typeof(attacking8))]
+	[InlineData(typeof(attacking9))]
+	[InlineData(typeof(attacking10))]
+	public void TwoEnemiesOfAKindStrikeOnTheirOwnTimesAndTheFifthStrikeKillsTheHero(Type script)
+	{
+		Enemy(1, new Vector3(0, 0, 0.8f), script);
+		// The second one comes in from behind and reaches strike range after about 1.3 s.
+		Enemy(1, new Vector3(0, 0, -3.5f), script);
+		Host.Run(4.5f);
+		Assert.Equal(1, herohealth.lifecount);
+		// Strikes land at 4.2, 5.5, 8.2, 9.5 and 12.2 s; the dialog opens 1 s after the fifth.
+		Host.Run(8.5f);
+		Assert.Equal(5, herohealth.lifecount);
+		Assert.False(dialogs.failedDialog.activeSelf);
+		Host.Run(0.5f);
+		Assert.True(dialogs.failedDialog.activeSelf);
+	}
+
 	[Fact]
 	public void WithTheAlarmOnStrikesComeTwoSecondsApart()
 	{

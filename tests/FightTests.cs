@@ -112,6 +112,7 @@ public class FightTests : EngineTest
 		heroattack.EnemyCount = kills;
 		Host.Step();
 		Assert.True(hero.cam4.activeSelf);
+		Assert.False(hero.punchbtn2.activeSelf);
 	}
 
 	[Fact]
@@ -123,7 +124,11 @@ public class FightTests : EngineTest
 		float won = 0;
 		while (!Scenes.dialogs.successDialog.activeSelf && Time.time < 30)
 		{
-			if (punchButtons.Any(button => button.activeSelf)) hero.punchButton();
+			if (punchButtons.Any(button => button.activeSelf))
+			{
+				Assert.Equal(0, won);
+				hero.punchButton();
+			}
 			Host.Step();
 			if (won == 0 && heroattack.EnemyCount == 3)
 			{
