@@ -581,11 +581,11 @@ if(eneCounter1 == 1)
 
 	// Each ray is 1 unit long, and only colliders tagged "Enemy" count. A miss or another tag sets
 	// the slot to empty, so a stale enemy cannot be hit after it leaves range.
-	Vector3 forward = raycube.transform.TransformDirection(Vector3.forward*1f);
-      Debug.DrawRay(raycube.transform.position +new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z),forward, Color.red);
+	Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+      Debug.DrawRay(raycube.transform.position +frontoffSets,forward, Color.red);
       
       
-      if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, out hit, 1f)) 
+      if (Physics.Raycast(raycube.transform.position + frontoffSets, forward, out hit, 1f)) 
       {
       if (hit.collider.tag =="Enemy")
       {
@@ -603,11 +603,11 @@ if(eneCounter1 == 1)
       }
       
       
-      // This ray goes along raycube's local right and fills Enemy_2, despite the variable's name.
-      Vector3 left = raycube.transform.TransformDirection(Vector3.right*1f);
-      Debug.DrawRay(raycube.transform.position +new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z),left, Color.red);
+      // This ray goes along raycube's local right and fills Enemy_2.
+      Vector3 right = raycube.transform.TransformDirection(Vector3.right);
+      Debug.DrawRay(raycube.transform.position +riteoffSets,right, Color.red);
       
-      if (Physics.Raycast(raycube.transform.position + new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), left, out ritehit, 1f)) 
+      if (Physics.Raycast(raycube.transform.position + riteoffSets, right, out ritehit, 1f)) 
       {
       if (ritehit.collider.tag =="Enemy")
       {
@@ -624,10 +624,10 @@ if(eneCounter1 == 1)
       }
       
       // This ray goes along raycube's local left and fills Enemy_3.
-      Vector3 right = raycube.transform.TransformDirection(Vector3.left*1f);
-      Debug.DrawRay(raycube.transform.position +new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z),right, Color.red);
+      Vector3 left = raycube.transform.TransformDirection(Vector3.left);
+      Debug.DrawRay(raycube.transform.position +leftoffSets,left, Color.red);
       
-      if (Physics.Raycast(raycube.transform.position + new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), right, out lefthit, 1f)) 
+      if (Physics.Raycast(raycube.transform.position + leftoffSets, left, out lefthit, 1f)) 
       {
       if (lefthit.collider.tag =="Enemy")
       {
@@ -1489,7 +1489,7 @@ if(eneCounter1 == 1)
         yield return new WaitForSeconds(0.1f);
         if(clone2)
         {
-        clone2.transform.position = new Vector3(particlesPos.transform.position.x, particlesPos.transform.position.y, particlesPos.transform.position.z);
+        clone2.transform.position = particlesPos.transform.position;
 		}
         yield return new WaitForSeconds(0.7f);
         StopCoroutine("prticlesMove");
