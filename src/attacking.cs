@@ -53,11 +53,11 @@ public class attacking : MonoBehaviour {
 		if(!heroattack.enemykilled1)//check that enemynotshot
 		{
 			Vector3 dir = raycube.transform.TransformDirection(Vector3.forward * 0.5f);//ray directionsetting
-			Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, Color.red);//drawray
+			Debug.DrawRay(raycube.transform.position + frontoffSets, dir, Color.red);//drawray
 
 			// The ray is 0.5 units long and starts at raycube; an "Enemy" collider in that span
 			// pauses the chase for 2 seconds through enemcheck.
-			if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, out hit, 0.5f))
+			if (Physics.Raycast(raycube.transform.position + frontoffSets, dir, out hit, 0.5f))
 			{
 
 				if(hit.collider.tag == "Enemy"){
@@ -73,7 +73,6 @@ public class attacking : MonoBehaviour {
 				}
 			}
 			distance = Vector3.Distance(transform.position,hero.transform.position);//distance measure
-				string gamename = transform.gameObject.name.ToString();
 				// The ray test runs first so a blocked enemy skips the chase this frame and falls
 				// to the else branch instead.
 				if(distance <= 6 && !b_enemychecker)//if enemyindangerzone and when enemynotgetting hit

@@ -51,11 +51,11 @@ public class attacking10 : MonoBehaviour {
 	void Update () {
 		if(!heroattack.enemykilled10)//check that enemynotshot
 		{
-			Vector3 dir = raycube.transform.TransformDirection(Vector3.forward * 1f);//ray directionsetting
-			Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, Color.red);//drawray
+			Vector3 dir = raycube.transform.TransformDirection(Vector3.forward);//ray directionsetting
+			Debug.DrawRay(raycube.transform.position + frontoffSets, dir, Color.red);//drawray
 
 			// A 1 unit ray; hitting an "Enemy" collider holds this enemy back for 2 seconds.
-			if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, out hit, 1f))
+			if (Physics.Raycast(raycube.transform.position + frontoffSets, dir, out hit, 1f))
 			{
 
 				if(hit.collider.tag == "Enemy"){
@@ -71,7 +71,6 @@ public class attacking10 : MonoBehaviour {
 				}
 			}
 			distance = Vector3.Distance(transform.position,hero.transform.position);//distance measure
-			string gamename = transform.gameObject.name.ToString();
 			// Example: at 3.5 units the enemy turns and walks in; at 4.5 units CharterScript takes
 			// over.
 			if(distance <=4 && !b_enemychecker)//if enemyindangerzone and when enemynotgetting hit

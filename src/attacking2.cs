@@ -53,11 +53,11 @@ public class attacking2 : MonoBehaviour {
 		if(!heroattack.enemykilled2)//check that enemynotshot
 		{
 			Vector3 dir = raycube.transform.TransformDirection(Vector3.forward * 0.5f);//ray directionsetting
-			Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, Color.red);//drawray
+			Debug.DrawRay(raycube.transform.position + frontoffSets, dir, Color.red);//drawray
 
 			// A 0.5 unit ray from raycube; an "Enemy" collider in that span pauses the chase for 2
 			// seconds.
-			if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, out hit, 0.5f))
+			if (Physics.Raycast(raycube.transform.position + frontoffSets, dir, out hit, 0.5f))
 			{
 
 				if(hit.collider.tag == "Enemy"){
@@ -72,7 +72,6 @@ public class attacking2 : MonoBehaviour {
 				}
 			}
 			distance = Vector3.Distance(transform.position,hero.transform.position);//distance measure
-			string gamename = transform.gameObject.name.ToString();
 			// The ray result is read here so a blocked enemy goes to the idle branch this frame.
 			if(distance <= 6 && !b_enemychecker)//if enemyindangerzone and when enemynotgetting hit
 			{

@@ -53,10 +53,10 @@ public class attacking4 : MonoBehaviour {
 		if(!heroattack.enemykilled4)//check that enemynotshot
 		{
 			Vector3 dir = raycube.transform.TransformDirection(Vector3.forward * 0.5f);//ray directionsetting
-			Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, Color.red);//drawray
+			Debug.DrawRay(raycube.transform.position + frontoffSets, dir, Color.red);//drawray
 
 			// 0.5 unit ray; an "Enemy" collider in that span pauses the chase for 2 seconds.
-			if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), dir, out hit, 0.5f))
+			if (Physics.Raycast(raycube.transform.position + frontoffSets, dir, out hit, 0.5f))
 			{
 
 				if(hit.collider.tag == "Enemy"){
@@ -71,7 +71,6 @@ public class attacking4 : MonoBehaviour {
 				}
 			}
 			distance = Vector3.Distance(transform.position,hero.transform.position);//distance measure
-			string gamename = transform.gameObject.name.ToString();
 			if(distance <= 6 && !b_enemychecker)//if enemyindangerzone and when enemynotgetting hit
 			{
 

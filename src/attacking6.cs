@@ -46,11 +46,11 @@ public class attacking6 : MonoBehaviour
 	void Update()
 	{if (heroattack.enemykilled6 == false)
 	{
-			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward * 1);
-			Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
+			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+			Debug.DrawRay(raycube.transform.position + frontoffSets, forward, Color.red);
 			// The probe ray is 1 unit long. Hitting another enemy pauses the chase, and enemcheck
 			// clears the pause 2 seconds later.
-			if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 1f))
+			if (Physics.Raycast(raycube.transform.position + frontoffSets, forward, out hit, 1f))
 			{
 				if (hit.collider.tag == "Enemy")
 				{
