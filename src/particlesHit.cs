@@ -22,12 +22,12 @@ public class particlesHit : MonoBehaviour {
 		// Update is called once per frame
 		void Update () 
 		{
-			Vector3 front = transform.TransformDirection(Vector3.forward * 1);
-			Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), front, Color.red);
+			Vector3 front = transform.TransformDirection(Vector3.forward);
+			Debug.DrawRay(transform.position+frontoffSets, front, Color.red);
 
 			// The ray starts at the position plus the offsets, which are never set here and so
 			// stay zero, and reaches 1 unit ahead.
-			if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), front, out hit,1)) {
+			if (Physics.Raycast (transform.position+frontoffSets, front, out hit,1)) {
 				print (hit.collider.name);
 
 				if(hit.collider.tag=="Enemy")
@@ -35,7 +35,7 @@ public class particlesHit : MonoBehaviour {
 					clone=(GameObject)Instantiate (chunks,this.transform.position,this.transform.rotation);
 					// Destroy takes effect after this frame, so the rest of Update, including the
 					// side rays, still runs once.
-					Destroy(this.transform.gameObject);
+					Destroy(gameObject);
 					// Matching is by exact collider name; each match sets that enemy's counter to
 					// 3, and any other enemy name only spawns debris.
 					if(hit.collider.name=="enemy1")
@@ -96,7 +96,7 @@ public class particlesHit : MonoBehaviour {
 					// Hitting anything that is not tagged Enemy also spawns debris and removes the
 					// projectile.
 					clone=(GameObject)Instantiate (chunks,this.transform.position,this.transform.rotation);
-					Destroy(this.transform.gameObject);
+					Destroy(gameObject);
 				}
 			}
 
@@ -104,16 +104,16 @@ public class particlesHit : MonoBehaviour {
 			Vector3 left = transform.TransformDirection(Vector3.left * 0.5f);
 			// The drawn length follows the direction's 0.5 magnitude, matching the 0.5 cast
 			// distance; the side rays only log what they hit.
-			Debug.DrawRay(transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left, Color.red);
-			if (Physics.Raycast (transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left, out lefthit,.5f)) {
+			Debug.DrawRay(transform.position+leftoffSets, left, Color.red);
+			if (Physics.Raycast (transform.position+leftoffSets, left, out lefthit,.5f)) {
 				print (lefthit.collider.name);
 			}
 
 		//right
 
 			Vector3 right = transform.TransformDirection(Vector3.right * .5f);
-			Debug.DrawRay(transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), right, Color.red);
-			if (Physics.Raycast (transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), right, out ritehit,.5f)) {
+			Debug.DrawRay(transform.position+riteoffSets, right, Color.red);
+			if (Physics.Raycast (transform.position+riteoffSets, right, out ritehit,.5f)) {
 				print (ritehit.collider.name);
 			}
 		}
