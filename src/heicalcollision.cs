@@ -56,13 +56,13 @@ public class heicalcollision : MonoBehaviour
 
 	public GameObject liefs;
 
-	private bool p2;
+	private bool parking3Done;
 
-	private bool p3;
+	private bool parking2Done;
 
-	private bool p4;
+	private bool parking4Done;
 
-	private bool p;
+	private bool parkingDone;
 
 	public GameObject gamecontrol;
 
@@ -78,7 +78,7 @@ public class heicalcollision : MonoBehaviour
 
 	private void Start()
 	{
-		p = false;
+		parkingDone = false;
 		pizzaboy = false;
 		GameObject.FindWithTag("pause").SetActive(true);
 		cam = GameObject.FindWithTag("MainCamera").GetComponent<Camera>();
@@ -88,47 +88,47 @@ public class heicalcollision : MonoBehaviour
 	{
 		if (TimeController.levelCompl)
 		{
-			StartCoroutine("enim");
+			StartCoroutine("levelComplete");
 		}
 	}
 
 	private void OnTriggerEnter(Collider col)
 	{
-		if (col.GetComponent<Collider>().tag == "cars")
+		if (col.tag == "cars")
 		{
 			// Making the body kinematic stops physics moving the vehicle while the failure plays
 			// out.
-			base.transform.GetComponent<Rigidbody>().isKinematic = true;
-			col.GetComponent<Collider>().gameObject.GetComponent<CharterScript>().enabled = false;
+			transform.GetComponent<Rigidbody>().isKinematic = true;
+			col.gameObject.GetComponent<CharterScript>().enabled = false;
 			StartCoroutine("levelFailed");
 		}
-		if (col.GetComponent<Collider>().name == "destination")
+		if (col.name == "destination")
 		{
-			base.transform.GetComponent<Rigidbody>().isKinematic = true;
-			StartCoroutine("enim");
+			transform.GetComponent<Rigidbody>().isKinematic = true;
+			StartCoroutine("levelComplete");
 		}
 		// Each bay has its own flag so it fires only once, even if the trigger is entered again.
-		if (col.GetComponent<Collider>().name == "Parking" && !p)
+		if (col.name == "Parking" && !parkingDone)
 		{
-			col.GetComponent<Collider>().gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			vanObj.SetActive(false);
-			base.transform.GetComponent<Rigidbody>().isKinematic = true;
+			transform.GetComponent<Rigidbody>().isKinematic = true;
 			// Disabling this component stops Update here, so the level-complete poll no longer
-			// starts enim from this script.
-			base.transform.GetComponent<heicalcollision>().enabled = false;
+			// starts levelComplete from this script.
+			transform.GetComponent<heicalcollision>().enabled = false;
 			destinationPoint.SetActive(true);
 			gamecontrol.SetActive(false);
 			pizzaboy = true;
-			p = true;
+			parkingDone = true;
 		}
-		if (col.GetComponent<Collider>().name == "Parking3" && !p2)
+		if (col.name == "Parking3" && !parking3Done)
 		{
 			// The vehicle snaps to the bay's x and z and its rotation, but keeps its own height.
-			base.transform.position = new Vector3(parkingRef.transform.position.x, base.transform.position.y, parkingRef.transform.position.z);
-			base.transform.rotation = parkingRef.transform.rotation;
-			col.GetComponent<Collider>().gameObject.SetActive(false);
+			transform.position = new Vector3(parkingRef.transform.position.x, transform.position.y, parkingRef.transform.position.z);
+			transform.rotation = parkingRef.transform.rotation;
+			col.gameObject.SetActive(false);
 			TimeController.counter = 2;
-			base.transform.GetComponent<Rigidbody>().isKinematic = true;
+			transform.GetComponent<Rigidbody>().isKinematic = true;
 			arrow3.SetActive(false);
 			arrow4.SetActive(true);
 			// SendMessageUpwards reaches the camera and its parents. With the default options,
@@ -136,51 +136,51 @@ public class heicalcollision : MonoBehaviour
 			GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar");
 			parking44.SetActive(true);
 			gamecontrol.SetActive(false);
-			p2 = true;
+			parking3Done = true;
 		}
-		if (col.GetComponent<Collider>().name == "Parking2" && !p3)
+		if (col.name == "Parking2" && !parking2Done)
 		{
-			base.transform.position = new Vector3(parkingRef2.transform.position.x, base.transform.position.y, parkingRef2.transform.position.z);
-			base.transform.rotation = parkingRef2.transform.rotation;
-			base.transform.GetComponent<Rigidbody>().isKinematic = true;
+			transform.position = new Vector3(parkingRef2.transform.position.x, transform.position.y, parkingRef2.transform.position.z);
+			transform.rotation = parkingRef2.transform.rotation;
+			transform.GetComponent<Rigidbody>().isKinematic = true;
 			gamecontrol.SetActive(false);
 			parking33.SetActive(true);
 			arrow2.SetActive(false);
 			arrow3.SetActive(true);
-			col.GetComponent<Collider>().gameObject.SetActive(false);
-			p3 = true;
+			col.gameObject.SetActive(false);
+			parking2Done = true;
 		}
-		if (col.GetComponent<Collider>().name == "Parking4" && !p4)
+		if (col.name == "Parking4" && !parking4Done)
 		{
 			parking44.SetActive(true);
 			arrow3.SetActive(false);
-			col.GetComponent<Collider>().gameObject.SetActive(false);
-			base.transform.GetComponent<Rigidbody>().isKinematic = true;
+			col.gameObject.SetActive(false);
+			transform.GetComponent<Rigidbody>().isKinematic = true;
 			gamecontrol.SetActive(false);
-			base.transform.position = new Vector3(parkingRef4.transform.position.x, base.transform.position.y, parkingRef4.transform.position.z);
-			base.transform.rotation = parkingRef4.transform.rotation;
-			p4 = true;
+			transform.position = new Vector3(parkingRef4.transform.position.x, transform.position.y, parkingRef4.transform.position.z);
+			transform.rotation = parkingRef4.transform.rotation;
+			parking4Done = true;
 		}
 		// This bay has no once-only flag. It reuses parkingRef4 for the snap and ends the level.
-		if (col.GetComponent<Collider>().name == "Parking5")
+		if (col.name == "Parking5")
 		{
-			col.GetComponent<Collider>().gameObject.SetActive(false);
-			base.transform.GetComponent<Rigidbody>().isKinematic = true;
+			col.gameObject.SetActive(false);
+			transform.GetComponent<Rigidbody>().isKinematic = true;
 			gamecontrol.SetActive(false);
-			base.transform.position = new Vector3(parkingRef4.transform.position.x, base.transform.position.y, parkingRef4.transform.position.z);
-			base.transform.rotation = parkingRef4.transform.rotation;
-			StartCoroutine("enim");
+			transform.position = new Vector3(parkingRef4.transform.position.x, transform.position.y, parkingRef4.transform.position.z);
+			transform.rotation = parkingRef4.transform.rotation;
+			StartCoroutine("levelComplete");
 		}
 	}
 
 	/// <summary>
 	/// The success dialog appears after 3 seconds of scaled time, and then the game pauses.
 	/// </summary>
-	private IEnumerator enim()
+	private IEnumerator levelComplete()
 	{
 		yield return new WaitForSeconds(2f);
 		yield return new WaitForSeconds(1f);
-		base.transform.GetComponent<Rigidbody>().isKinematic = true;
+		transform.GetComponent<Rigidbody>().isKinematic = true;
 		GetComponent<AudioSource>().clip = completeSound;
 		GetComponent<AudioSource>().PlayOneShot(completeSound);
 		cam.GetComponent<GameDialogs>().Dia_Success();
@@ -215,7 +215,7 @@ public class heicalcollision : MonoBehaviour
 		yield return new WaitForSeconds(0.02f);
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("hit");
 		GetComponent<Rigidbody>().isKinematic = true;
-		base.transform.GetComponent<heicalcollision>().enabled = false;
+		transform.GetComponent<heicalcollision>().enabled = false;
 		yield return new WaitForSeconds(10f);
 		yield return new WaitForSeconds(0.5f);
 		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed();
