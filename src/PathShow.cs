@@ -10,13 +10,12 @@ public class PathShow : MonoBehaviour
 	{
 		// Index 0 is this transform itself, so lines join the children 1→2, 2→3 and so on, in
 		// hierarchy order.
-		AllPaths = base.transform.GetComponentsInChildren<Transform>();
+		AllPaths = transform.GetComponentsInChildren<Transform>();
 		for (int i = 0; i < AllPaths.Length; i++)
 		{
-			if (i > 1 && AllPaths[i] != base.transform)
+			if (i > 1 && AllPaths[i] != transform)
 			{
-				int num = i - 1;
-				Gizmos.DrawLine(AllPaths[num].position, AllPaths[i].position);
+				Gizmos.DrawLine(AllPaths[i - 1].position, AllPaths[i].position);
 			}
 		}
 	}

@@ -8,7 +8,7 @@ public class pizaboywalk : MonoBehaviour
 
 	private void Start()
 	{
-		StartCoroutine("abc");
+		StartCoroutine("endWalk");
 	}
 
 	private void Update()
@@ -19,10 +19,10 @@ public class pizaboywalk : MonoBehaviour
 	/// Destroy is deferred to the end of the frame, so the lines after it still run after the 30 s
 	/// wait.
 	/// </summary>
-	private IEnumerator abc()
+	private IEnumerator endWalk()
 	{
 		yield return new WaitForSeconds(30f);
-		Object.Destroy(base.transform.gameObject);
+		Object.Destroy(gameObject);
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar2");
 		gamecontrols.SetActive(true);
 	}

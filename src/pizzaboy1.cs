@@ -30,6 +30,6 @@ public class pizzaboy1 : MonoBehaviour
 		pizza.SetActive(true);
 		animationBaba.GetComponent<Animation>().Play("idlebaba");
 		yield return new WaitForSeconds(10.7f);
-		Object.Destroy(base.transform.gameObject);
+		Object.Destroy(gameObject);
 	}
 }
